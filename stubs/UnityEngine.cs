@@ -27,7 +27,7 @@ public class GameObject {
 	public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 	public Renderer renderer => GetComponent<Renderer>();
 	public void SendMessage(string methodName) {
-		foreach (Component component in components.ToArray()) {
+		foreach (Component component in components) {
 			MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (method?.Invoke(component, null) is IEnumerator routine) while (routine.MoveNext()) { }
 		}
