@@ -26,7 +26,7 @@ public class Floor : MonoBehaviour {
         if(Vector3.Distance(player.transform.position, gameObject.transform.position) > 1) {
             float Move;
             // PingPong bounces between zero and the time since load. At load that length is zero
-            // and PingPong gives NaN, so the tile keeps its height.
+            // and PingPong gives NaN, so the tile keeps its height and scale.
             Move = Mathf.PingPong(Vector3.Distance(player.transform.position, gameObject.transform.position)/2,Time.timeSinceLevelLoad);
             if (float.IsNaN(Move)) {
                 Move = 0;
@@ -34,7 +34,12 @@ public class Floor : MonoBehaviour {
             gameObject.transform.position = new Vector3(pos_x, pos_y - Move, pos_z);
             // Distance is taken again after the move above, so stretch can differ slightly from
             // sink.
-            gameObject.transform.localScale = new Vector3(gameObject.transform.GetChild(0).localScale.x, gameObject.transform.GetChild(0).localScale.y + Mathf.PingPong(Vector3.Distance(player.transform.position, gameObject.transform.position) / 2, Time.timeSinceLevelLoad), gameObject.transform.GetChild(0).localScale.z);
+            float Stretch;
+            Stretch = Mathf.PingPong(Vector3.Distance(player.transform.position, gameObject.transform.position) / 2, Time.timeSinceLevelLoad);
+            if (float.IsNaN(Stretch)) {
+                Stretch = 0;
+            }
+            gameObject.transform.localScale = new Vector3(gameObject.transform.GetChild(0).localScale.x, gameObject.transform.GetChild(0).localScale.y + Stretch, gameObject.transform.GetChild(0).localScale.z);
 		
             float maxDistance;
             // A fresh limit each frame makes the tile flicker. At distance 1.5 grey and alpha come

@@ -77,7 +77,7 @@ public class GameTests {
 	public void TilesSinkStretchAndFadeWithDistance() {
 		Run(3, "");
 		Transform[] tiles = GameObject.all.Where(o => o.name == "Tile").Select(o => o.transform).ToArray();
-		Assert.All(tiles, tile => Assert.Equal(0, tile.position.y));
+		Assert.All(tiles, tile => Assert.Equal((0f, 1f), (tile.position.y, tile.localScale.y)));
 		for (int frame = 0; frame < 100; frame++) Game.Frame("");
 		float before = Vector3.Distance(Ball.position, tiles[2].position);
 		Game.Frame("");
